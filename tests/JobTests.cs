@@ -25,6 +25,7 @@ public class JobTests
     [InlineData("QuitGame\nShowLevels", "^scene 0, timeScale 1: Menu; MainMenu$")]
     [InlineData("StartGame\nwait 61\nBacktoMainMenu", "^scene 0, timeScale 1: Menu; MainMenu$")]
     [InlineData("StartGame\nAttempts\nwait 2\nRestartGame", "0.005; Timer 00:59; Music; Attempts 0/3;")]
+    [InlineData("StartGame\nwait 61\nRestartGame\nwait 3", "Timer 00:56")]
     [InlineData("StartGame\nwait 2", "Background 0.105")]
     [InlineData("StartGame\nwait 30\nwait 31", "Timer 00:29", "timeScale 0: .*Timer 00:00; Music; LoseImage;")]
     [InlineData("StartGame\nEscape\nwait 5\nEscape\nPauseGame\nResumeGame", "0.01; Attempts 0/3; PauseMenu; PausePanel;",
