@@ -17,8 +17,6 @@ for (string line; !quit && (line = Console.ReadLine()) != null; PrintScreen())
 {
     try
     {
-        var button = SceneManager.GetActiveScene().GetRootGameObjects().SelectMany(o => o.GetComponents<MonoBehaviour>())
-            .FirstOrDefault(b => b.GetType().GetMethod(line, Instance | Public | DeclaredOnly) != null);
         if (line.StartsWith("wait "))
         {
             for (int frames = (int)Math.Round(float.Parse(line.Substring(5)) / FrameLength); frames > 0; frames--)
@@ -27,6 +25,8 @@ for (string line; !quit && (line = Console.ReadLine()) != null; PrintScreen())
             }
             continue;
         }
+        var button = SceneManager.GetActiveScene().GetRootGameObjects().SelectMany(o => o.GetComponents<MonoBehaviour>())
+            .FirstOrDefault(b => b.GetType().GetMethod(line, Instance | Public | DeclaredOnly) != null);
         if (Enum.IsDefined(typeof(KeyCode), line))
         {
             Input.PressKey(Enum.Parse<KeyCode>(line));
